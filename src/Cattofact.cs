@@ -25,7 +25,7 @@ public class Cattofact : SonsMod
         MaxwellModel.hideFlags = HideFlags.HideAndDontSave;
         
         LoadTex("Tattoo", ref ArmTex);
-        SUI.SettingsRegistry.CreateSettings(this, null, typeof(Config), false);
+        SUI.SettingsRegistry.CreateSettings(this, null, typeof(Config), false, Config.OnSettingsUiClosed);
     }
 
     bool LoadTex(string texName, ref Texture2D tex)

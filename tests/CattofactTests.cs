@@ -66,4 +66,19 @@ public class CattofactTests
         Assert.True(Artifact.Find("maxwell(Clone)"));
     }
 
+    [Fact]
+    public void ClosingTheSettingsShowsTheNamedSlotOnly()
+    {
+        Config.UseMaxwellModel.Value = false;
+        Game.Start();
+        var oldPlane = Artifact.Find("Plane");
+        foreach (var name in new[] { "", "Slot9", "Slot2" })
+        {
+            Assert.Equal("Slot1", TextureOn(Artifact.Find("Plane")));
+            Config.TextureName.Value = name;
+            SUI.SettingsRegistry.CloseSettings(_mod);
+        }
+        Assert.False(oldPlane);
+        Assert.Equal("Slot2", TextureOn(Artifact.Find("Plane")));
+    }
 }
