@@ -41,21 +41,11 @@ public static class Config
 
     public static void OnSettingsUiClosed()
     {
-        if (string.IsNullOrEmpty(TextureName.Value))
-            return;
-        
-        if (SelectedTexture != null && SelectedTexture.GetName() == TextureName.Value)
-        {
-            return;
-        }
-
         var tex = LoadedTextures.FirstOrDefault(x => x.GetName() == TextureName.Value);
-        if (tex == null)
+        if (tex != null)
         {
-            return;
+            SelectedTexture = tex;
         }
-
-        SelectedTexture = tex;
         
         if (!CattoArtifactController.Instance)
         {

@@ -67,7 +67,7 @@ public class CattofactTests
     }
 
     [Fact]
-    public void ClosingTheSettingsShowsTheNamedSlotOnly()
+    public void ClosingTheSettingsAppliesThem()
     {
         Config.UseMaxwellModel.Value = false;
         Game.Start();
@@ -80,5 +80,8 @@ public class CattofactTests
         }
         Assert.False(oldPlane);
         Assert.Equal("Slot2", TextureOn(Artifact.Find("Plane")));
+        Config.UseMaxwellModel.Value = true;
+        SUI.SettingsRegistry.CloseSettings(_mod);
+        Assert.True(Artifact.Find("maxwell(Clone)"));
     }
 }
